@@ -1,0 +1,9 @@
+using GG.Framework.MVC;
+
+namespace GARTADOR.Game.StateMachine.Home
+{
+    public class HomeState : State
+    {
+        
+    }
+}

@@ -1,0 +1,8 @@
+using GG.Framework.MVC;
+
+namespace GARTADOR.Game.StateMachine.Init
+{
+    public class InitState : State
+    {
+    }
+}
