@@ -1,0 +1,212 @@
+// The start: does the engine's part and no more. It builds the three scenes as the Unity scenes hold them,
+// loads scene 0 and runs frames, reading one command a line from standard input (see README.md).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using GARTADOR.Game;
+using GARTADOR.Game.StateMachine.GameStart;
+using GARTADOR.Game.StateMachine.Home;
+using GARTADOR.Game.StateMachine.Init;
+using UnityEngine;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+namespace GARTADOR.Example
+{
+    public static class Program
+    {
+        public const float FrameLength = 0.02f;
+
+        public static void Main()
+        {
+            Start();
+            string line;
+            while (Application.isPlaying && (line = Console.ReadLine()) != null)
+            {
+                Run(line);
+            }
+        }
+
+        public static void Start()
+        {
+            Engine.Start(Init, Home, GameStart);
+        }
+
+        public static void Run(string command)
+        {
+            var words = command.Split(' ', 2);
+            var numbers = words.Length > 1 ? words[1].Split(' ').Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out var n) ? n : 0).ToArray() : new float[0];
+            switch (words[0])
+            {
+                case "wait":
+                    Wait(numbers[0]);
+                    break;
+                case "click":
+                    Drag(numbers[0], numbers[1], numbers[0], numbers[1]);
+                    break;
+                case "drag":
+                    Drag(numbers[0], numbers[1], numbers[2], numbers[3]);
+                    break;
+                case "press":
+                    var button = Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.name == words[1]);
+                    if (button == null)
+                    {
+                        Console.WriteLine("No button " + words[1]);
+                    }
+                    button?.onClick.Invoke();
+                    break;
+                case "type":
+                    Object.FindObjectOfType<InputField>().text = words.Length > 1 ? words[1] : "";
+                    break;
+                case "show":
+                    Show();
+                    break;
+                default:
+                    Console.WriteLine("Unknown command: " + command);
+                    break;
+            }
+        }
+
+        static void Wait(float seconds)
+        {
+            for (var i = 0; i < Math.Round(seconds / FrameLength) && Application.isPlaying; i++)
+            {
+                Engine.Frame(FrameLength);
+            }
+        }
+
+        // Press at the first point, move to the second over ten frames, release there; a click moves nowhere.
+        static void Drag(float x1, float y1, float x2, float y2)
+        {
+            Input.mousePosition = new Vector3(x1, y1, 0);
+            Input.mouseButtonDown = true;
+            Engine.Frame(FrameLength);
+            for (var i = 1; i <= 10 && (x1 != x2 || y1 != y2); i++)
+            {
+                Input.mousePosition = new Vector3(x1 + (x2 - x1) * i / 10, y1 + (y2 - y1) * i / 10, 0);
+                Engine.Frame(FrameLength);
+            }
+            Input.mouseButtonUp = true;
+            Engine.Frame(FrameLength);
+        }
+
+        static void Show()
+        {
+            foreach (var o in Object.FindObjectsOfType<GameObject>())
+            {
+                var p = o.transform.position;
+                var shown = new List<string> { $"{o.name} ({p.x:0.##}, {p.y:0.##})" };
+                var text = o.GetComponent<Text>()?.text ?? o.GetComponent<InputField>()?.text;
+                if (text != null)
+                {
+                    shown.Add($"\"{text}\"");
+                }
+                if (o.GetComponent<Slider>() is Slider slider)
+                {
+                    shown.Add($"value {slider.value:0.###}");
+                }
+                if (o.GetComponent<SpriteRenderer>()?.sprite is Sprite sprite)
+                {
+                    shown.Add("sprite " + sprite.name);
+                }
+                if (o.GetComponent<Image>() is Image image)
+                {
+                    shown.Add("colour " + image.color);
+                }
+                if (o.transform.rotation.eulerAngles.z != 0)
+                {
+                    shown.Add($"rotation {o.transform.rotation.eulerAngles.z:0.##}");
+                }
+                Console.WriteLine(string.Join(" ", shown));
+            }
+        }
+
+        static T Add<T>(string name, Transform parent = null, float x = 0, float y = 0, bool active = true) where T : Component
+        {
+            var component = new GameObject(name).AddComponent<T>();
+            component.transform.parent = parent;
+            component.transform.localPosition = new Vector3(x, y, 0);
+            component.gameObject.SetActive(active);
+            return component;
+        }
+
+        static GameObject Button(string name, Action onClick, Transform parent = null, bool active = true)
+        {
+            var button = Add<Button>(name, parent, 0, 0, active);
+            button.onClick.AddListener(onClick);
+            return button.gameObject;
+        }
+
+        static void Background()
+        {
+            Add<Camera>("Main Camera");
+            var cloud = Add<MoveBackground>("Cloud", null, -12, 3);
+            cloud.speedmin = 1;
+            cloud.speedMax = 2;
+            cloud.renderer = cloud.gameObject.AddComponent<SpriteRenderer>();
+        }
+
+        static void Init()
+        {
+            Add<Camera>("Main Camera");
+            Add<GARTADORPlayground>("Playground");
+            Add<InitViewController>("Init");
+        }
+
+        static void Home()
+        {
+            Background();
+            var view = Add<HomeViewController>("Home");
+            typeof(HomeViewController).GetField("startGame", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, Add<Button>("Start"));
+            view.unmuted = new[] { Button("Mute", () => view.Mute(true)) };
+            view.muted = new[] { Button("Unmute", () => view.Mute(false)) };
+            Button("Quit", view.Quit);
+        }
+
+        static void GameStart()
+        {
+            Background();
+            var view = Add<GameStartViewController>("GameStart");
+            var belt = Add<Belt>("Belt");
+            belt.cogs = new[] { Add<Transform>("Cog", belt.transform, -7, -5), Add<Transform>("Cog", belt.transform, 7, -5) };
+            belt.top = view.belt = Add<Transform>("Top", belt.transform);
+            view.itemT = belt.gameObject.AddComponent<AudioSource>();
+            view.itembeam = Resources.Load<GameObject>("Prefabs/ItemBeam");
+            view.alien = Add<Transform>("Alien", null, 0, 1);
+            view.alienT = view.alien.gameObject.AddComponent<AudioSource>();
+            view.buble = Add<SpeechBubble>("Bubble", null, 4, 3);
+            view.buble.One = Add<SpriteRenderer>("Icon", view.buble.transform, -1);
+            view.buble.Two = Add<SpriteRenderer>("Icon", view.buble.transform);
+            view.buble.Tree = Add<SpriteRenderer>("Icon", view.buble.transform, 1);
+            view.buble.source = view.buble.gameObject.AddComponent<AudioSource>();
+            view.bubble = view.buble.gameObject.AddComponent<BoxCollider2D>();
+            view.bubble.size = new Vector2(3, 2);
+            view.angerIcons = new[] { Resources.Load<Sprite>("Icons/Angry"), Resources.Load<Sprite>("Icons/Furious") };
+            view.timeBar = Add<Slider>("TimeBar", null, 0, 4.5f);
+            view.timerAnimator = view.timeBar.gameObject.AddComponent<Animator>();
+            view.unmuted = new[] { Button("Mute", () => view.Mute(true)) };
+            view.muted = new[] { Button("Unmute", () => view.Mute(false)) };
+            Button("Quit", view.Quit);
+            Button("Translator", () => view.Dictionary(true));
+            view.dictionaryView = Add<Transform>("TranslatorView", null, 0, 0, false).gameObject;
+            Button("CloseTranslator", () => view.Dictionary(false), view.dictionaryView.transform);
+            var results = Add<Transform>("Results", null, 0, 0, false);
+            view.setName = results.gameObject;
+            view.correct = Add<Text>("Correct", results);
+            view.wrong = Add<Text>("Wrong", results);
+            view.dictionary = Add<Text>("TranslatorTime", results);
+            view.Score = Add<Text>("OverallScore", results);
+            Button("PlayAgain", view.Reload, results);
+            view.nameFieldHolder = Add<Transform>("NameFieldHolder", results, 0, 0, false).gameObject;
+            view.nameField = Add<InputField>("Name", view.nameFieldHolder.transform);
+            view.nameField.image = view.nameField.gameObject.AddComponent<Image>();
+            Button("SetName", view.SetName, view.nameFieldHolder.transform);
+            view.noNameFieldHolder = Add<Transform>("NoNameFieldHolder", results, 0, 0, false).gameObject;
+            view.led = Add<Transform>("Leaderboard", view.noNameFieldHolder.transform, 0, 0, false).gameObject;
+            view.leaderboardview = Add<RectTransform>("Content", view.led.transform);
+            view.entry = Resources.Load<GameObject>("Prefabs/Entry");
+        }
+    }
+}

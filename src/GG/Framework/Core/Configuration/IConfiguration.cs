@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace GG.Framework.Core.Configuration
+{
+    public interface IConfiguration
+    {
+        bool Log { get; }
+
+        Task Load();
+    }
+}

@@ -1,0 +1,7 @@
+namespace GG.Framework.Core.Data
+{
+    public interface IDatabaseElement
+    {
+        string Key { get; }
+    }
+}

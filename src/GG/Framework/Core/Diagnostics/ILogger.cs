@@ -1,0 +1,7 @@
+namespace GG.Framework.Core.Diagnostics
+{
+    public interface ILogger
+    {
+        void Log(string message);
+    }
+}

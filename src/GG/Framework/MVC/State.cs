@@ -1,0 +1,6 @@
+namespace GG.Framework.MVC
+{
+    public abstract class State
+    {
+    }
+}
