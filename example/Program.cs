@@ -1,7 +1,6 @@
 // The start: does the engine's part and no more. It builds the three scenes as the Unity scenes hold them,
 // loads scene 0 and runs frames, reading one command a line from standard input (see README.md).
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -29,39 +28,35 @@ namespace GARTADOR.Example
             }
         }
 
-        public static void Start()
-        {
-            Engine.Start(Init, Home, GameStart);
-        }
+        public static void Start() => Engine.Start(Init, Home, GameStart);
 
         public static void Run(string command)
         {
             var words = command.Split(' ', 2);
-            var numbers = words.Length > 1 ? words[1].Split(' ').Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out var n) ? n : 0).ToArray() : new float[0];
+            var argument = words.Length > 1 ? words[1] : "";
+            var n = argument.Split(' ').Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : 0).ToArray();
             switch (words[0])
             {
                 case "wait":
-                    Wait(numbers[0]);
+                    for (var i = 0; i < Math.Round(n[0] / FrameLength) && Application.isPlaying; i++)
+                    {
+                        Engine.Frame(FrameLength);
+                    }
                     break;
                 case "click":
-                    Drag(numbers[0], numbers[1], numbers[0], numbers[1]);
+                    Drag(n[0], n[1], n[0], n[1]);
                     break;
                 case "drag":
-                    Drag(numbers[0], numbers[1], numbers[2], numbers[3]);
+                    Drag(n[0], n[1], n[2], n[3]);
                     break;
                 case "press":
-                    var button = Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.name == words[1]);
-                    if (button == null)
-                    {
-                        Console.WriteLine("No button " + words[1]);
-                    }
-                    button?.onClick.Invoke();
+                    Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.name == argument)?.onClick.Invoke();
                     break;
                 case "type":
-                    Object.FindObjectOfType<InputField>().text = words.Length > 1 ? words[1] : "";
+                    Object.FindObjectOfType<InputField>().text = argument;
                     break;
                 case "show":
-                    Show();
+                    Object.FindObjectsOfType<GameObject>().ToList().ForEach(Show);
                     break;
                 default:
                     Console.WriteLine("Unknown command: " + command);
@@ -69,21 +64,11 @@ namespace GARTADOR.Example
             }
         }
 
-        static void Wait(float seconds)
-        {
-            for (var i = 0; i < Math.Round(seconds / FrameLength) && Application.isPlaying; i++)
-            {
-                Engine.Frame(FrameLength);
-            }
-        }
-
-        // Press at the first point, move to the second over ten frames, release there; a click moves nowhere.
+        // Press at the first point, move to the second over ten frames and release there.
         static void Drag(float x1, float y1, float x2, float y2)
         {
-            Input.mousePosition = new Vector3(x1, y1, 0);
             Input.mouseButtonDown = true;
-            Engine.Frame(FrameLength);
-            for (var i = 1; i <= 10 && (x1 != x2 || y1 != y2); i++)
+            for (var i = 0; i <= 10; i++)
             {
                 Input.mousePosition = new Vector3(x1 + (x2 - x1) * i / 10, y1 + (y2 - y1) * i / 10, 0);
                 Engine.Frame(FrameLength);
@@ -92,35 +77,15 @@ namespace GARTADOR.Example
             Engine.Frame(FrameLength);
         }
 
-        static void Show()
+        static void Show(GameObject o)
         {
-            foreach (var o in Object.FindObjectsOfType<GameObject>())
-            {
-                var p = o.transform.position;
-                var shown = new List<string> { $"{o.name} ({p.x:0.##}, {p.y:0.##})" };
-                var text = o.GetComponent<Text>()?.text ?? o.GetComponent<InputField>()?.text;
-                if (text != null)
-                {
-                    shown.Add($"\"{text}\"");
-                }
-                if (o.GetComponent<Slider>() is Slider slider)
-                {
-                    shown.Add($"value {slider.value:0.###}");
-                }
-                if (o.GetComponent<SpriteRenderer>()?.sprite is Sprite sprite)
-                {
-                    shown.Add("sprite " + sprite.name);
-                }
-                if (o.GetComponent<Image>() is Image image)
-                {
-                    shown.Add("colour " + image.color);
-                }
-                if (o.transform.rotation.eulerAngles.z != 0)
-                {
-                    shown.Add($"rotation {o.transform.rotation.eulerAngles.z:0.##}");
-                }
-                Console.WriteLine(string.Join(" ", shown));
-            }
+            var text = o.GetComponent<Text>()?.text ?? o.GetComponent<InputField>()?.text;
+            Console.WriteLine(string.Join(" ", new[] { o.name, $"({o.transform.position.x:0.##}, {o.transform.position.y:0.##})",
+                text == null ? "" : $"\"{text}\"",
+                o.GetComponent<Slider>() is Slider slider ? $"value {slider.value:0.###}" : "",
+                o.GetComponent<SpriteRenderer>()?.sprite is Sprite sprite ? "sprite " + sprite.name : "",
+                o.GetComponent<Image>() is Image image ? "colour " + image.color : "",
+                o.transform.rotation.eulerAngles.z != 0 ? $"rotation {o.transform.rotation.eulerAngles.z:0.##}" : "" }.Where(s => s != "")));
         }
 
         static T Add<T>(string name, Transform parent = null, float x = 0, float y = 0, bool active = true) where T : Component
@@ -132,9 +97,9 @@ namespace GARTADOR.Example
             return component;
         }
 
-        static GameObject Button(string name, Action onClick, Transform parent = null, bool active = true)
+        static GameObject Button(string name, Action onClick, Transform parent = null)
         {
-            var button = Add<Button>(name, parent, 0, 0, active);
+            var button = Add<Button>(name, parent);
             button.onClick.AddListener(onClick);
             return button.gameObject;
         }

@@ -1,5 +1,5 @@
-// Stand-in for the PlayFab client service (a game server and sign-in service, not rebuilt): accounts in memory,
-// keyed by device id, with display names and the last value posted for each statistic. Callbacks are called at once.
+// Stand-in for the PlayFab client service (not rebuilt): accounts in memory, keyed by device id, with
+// a display name and the last value posted for each statistic. Callbacks are called at once.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,20 +9,11 @@ namespace PlayFab
 {
     public static class PlayFabClientAPI
     {
-        private class Account
-        {
-            public string Id;
-            public string DisplayName;
-            public readonly Dictionary<string, int> Statistics = new Dictionary<string, int>();
-        }
+        private static readonly Dictionary<string, PlayerLeaderboardEntry> accounts = new Dictionary<string, PlayerLeaderboardEntry>();
+        private static readonly Dictionary<(string, string), int> statistics = new Dictionary<(string, string), int>();
+        private static PlayerLeaderboardEntry current;
 
-        private static readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
-        private static Account current;
-
-        public static bool IsClientLoggedIn()
-        {
-            return current != null;
-        }
+        public static bool IsClientLoggedIn() => current != null;
 
         public static void LoginWithAndroidDeviceID(LoginWithAndroidDeviceIDRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback)
         {
@@ -31,17 +22,11 @@ namespace PlayFab
                 errorCallback(new PlayFabError { ErrorMessage = "Invalid input parameters: AndroidDeviceId is required" });
                 return;
             }
-            if (!accounts.TryGetValue(request.AndroidDeviceId, out var account))
+            if (!accounts.TryGetValue(request.AndroidDeviceId, out current))
             {
-                if (request.CreateAccount != true)
-                {
-                    errorCallback(new PlayFabError { ErrorMessage = "User not found" });
-                    return;
-                }
-                account = accounts[request.AndroidDeviceId] = new Account { Id = (accounts.Count + 1).ToString("X16") };
+                current = accounts[request.AndroidDeviceId] = new PlayerLeaderboardEntry { PlayFabId = (accounts.Count + 1).ToString("X16") };
             }
-            current = account;
-            resultCallback(new LoginResult { PlayFabId = account.Id });
+            resultCallback(new LoginResult { PlayFabId = current.PlayFabId });
         }
 
         public static void UpdateUserTitleDisplayName(UpdateUserTitleDisplayNameRequest request, Action<UpdateUserTitleDisplayNameResult> resultCallback, Action<PlayFabError> errorCallback)
@@ -49,7 +34,7 @@ namespace PlayFab
             if (LoggedIn(errorCallback))
             {
                 current.DisplayName = request.DisplayName;
-                resultCallback(new UpdateUserTitleDisplayNameResult { DisplayName = request.DisplayName });
+                resultCallback(new UpdateUserTitleDisplayNameResult());
             }
         }
 
@@ -57,7 +42,7 @@ namespace PlayFab
         {
             if (LoggedIn(errorCallback))
             {
-                request.Statistics.ForEach(s => current.Statistics[s.StatisticName] = s.Value);
+                request.Statistics.ForEach(s => statistics[(current.PlayFabId, s.StatisticName)] = s.Value);
                 resultCallback(new UpdatePlayerStatisticsResult());
             }
         }
@@ -69,11 +54,9 @@ namespace PlayFab
             {
                 resultCallback(new GetLeaderboardResult
                 {
-                    Leaderboard = accounts.Values.Where(a => a.Statistics.ContainsKey(request.StatisticName))
-                        .OrderByDescending(a => a.Statistics[request.StatisticName])
-                        .Skip(request.StartPosition).Take(request.MaxResultsCount ?? 10)
-                        .Select(a => new PlayerLeaderboardEntry { PlayFabId = a.Id, DisplayName = a.DisplayName, StatValue = a.Statistics[request.StatisticName] })
-                        .ToList()
+                    Leaderboard = accounts.Values.Where(a => statistics.ContainsKey((a.PlayFabId, request.StatisticName)))
+                        .Select(a => new PlayerLeaderboardEntry { PlayFabId = a.PlayFabId, DisplayName = a.DisplayName, StatValue = statistics[(a.PlayFabId, request.StatisticName)] })
+                        .OrderByDescending(e => e.StatValue).Skip(request.StartPosition).Take(request.MaxResultsCount ?? 10).ToList()
                 });
             }
         }
@@ -86,5 +69,12 @@ namespace PlayFab
             }
             return current != null;
         }
+    }
+
+    public class PlayFabError
+    {
+        public string ErrorMessage;
+
+        public string GenerateErrorReport() => ErrorMessage;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the PlayFab client service (not rebuilt): the requests and results that the game sends and reads.
+// Stand-in for the PlayFab client service (not rebuilt): requests and results.
 using System.Collections.Generic;
 
 namespace PlayFab.ClientModels
@@ -21,7 +21,6 @@ namespace PlayFab.ClientModels
 
     public class UpdateUserTitleDisplayNameResult
     {
-        public string DisplayName;
     }
 
     public class StatisticUpdate

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): the asset types and attributes that the game names.
+// Stand-in for the Unity engine (not rebuilt).
 using System;
 
 namespace UnityEngine
@@ -16,7 +16,6 @@ namespace UnityEngine
         public float length;
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute
     {
     }
@@ -25,5 +24,12 @@ namespace UnityEngine
     {
         public string fileName;
         public string menuName;
+    }
+}
+
+namespace UnityEngine.Serialization
+{
+    public class FormerlySerializedAsAttribute : Attribute
+    {
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): only the members that the game and its framework call.
+// Stand-in for the Unity engine (not rebuilt).
 namespace UnityEngine
 {
     public class Component : Object
@@ -7,15 +7,9 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>()
-        {
-            return gameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        internal Component Clone()
-        {
-            return (Component)MemberwiseClone();
-        }
+        internal Component Clone() => (Component)MemberwiseClone();
 
         internal virtual void Attach(GameObject owner)
         {

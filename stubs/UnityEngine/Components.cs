@@ -1,9 +1,9 @@
-// Stand-in for the Unity engine (not rebuilt): the components that the game calls, plain.
+// Stand-in for the Unity engine (not rebuilt): it draws nothing and plays no sound.
 using System;
 
 namespace UnityEngine
 {
-    // Maps screen to world one to one; sees what lies within orthographicSize up and down, times aspect sideways.
+    // Maps screen to world one to one; sees orthographicSize up and down, times aspect sideways.
     public class Camera : Component
     {
         public float orthographicSize = 5;
@@ -11,23 +11,13 @@ namespace UnityEngine
 
         public static Camera main => FindObjectOfType<Camera>();
 
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return position;
-        }
+        public Vector3 ScreenToWorldPoint(Vector3 position) => position;
     }
 
     public class Renderer : Component
     {
-        public bool isVisible
-        {
-            get
-            {
-                var camera = Camera.main;
-                var d = transform.position - camera.transform.position;
-                return Math.Abs(d.x) <= camera.orthographicSize * camera.aspect && Math.Abs(d.y) <= camera.orthographicSize;
-            }
-        }
+        public bool isVisible => Math.Abs(transform.position.x - Camera.main.transform.position.x) <= Camera.main.orthographicSize * Camera.main.aspect
+            && Math.Abs(transform.position.y - Camera.main.transform.position.y) <= Camera.main.orthographicSize;
     }
 
     public class SpriteRenderer : Renderer
@@ -35,7 +25,6 @@ namespace UnityEngine
         public Sprite sprite;
     }
 
-    // Plays no animation: the stand-in has no renderer.
     public class Animator : Component
     {
         public void SetTrigger(string name)
@@ -43,7 +32,6 @@ namespace UnityEngine
         }
     }
 
-    // Plays no sound: the stand-in has no audio device.
     public class AudioSource : Component
     {
         public AudioClip clip;
@@ -57,10 +45,6 @@ namespace UnityEngine
     {
         public Vector2 size = new Vector2(1, 1);
 
-        public bool OverlapPoint(Vector2 point)
-        {
-            var centre = transform.position;
-            return Math.Abs(point.x - centre.x) <= size.x / 2 && Math.Abs(point.y - centre.y) <= size.y / 2;
-        }
+        public bool OverlapPoint(Vector2 point) => Math.Abs(point.x - transform.position.x) <= size.x / 2 && Math.Abs(point.y - transform.position.y) <= size.y / 2;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in only, not part of Unity's API: what the engine's player loop does, driven by the start in example/.
+// Stand-in only, not Unity's API: the player loop, driven by the start in example/.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,10 +9,10 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
+        internal static int pendingScene;
         private static Action[] scenes;
-        internal static int pendingScene = -1;
 
-        // Starts afresh, as a new run of the player: no objects, no saved prefs, scene 0 loaded.
+        // A new run of the player: no objects, no saved prefs, scene 0 loaded.
         public static void Start(params Action[] sceneBuilders)
         {
             objects.ToList().ForEach(Object.Destroy);
@@ -32,7 +32,7 @@ namespace UnityEngine
             SceneManager.sceneLoaded?.Invoke(new Scene { buildIndex = index }, LoadSceneMode.Single);
         }
 
-        // Runs one frame of the given length: a pending scene load, then Start and Update of every active behaviour.
+        // One frame of the given length: a pending scene load, then every active behaviour.
         public static void Frame(float deltaTime)
         {
             Time.deltaTime = deltaTime;
@@ -41,15 +41,11 @@ namespace UnityEngine
             {
                 Load(pendingScene);
             }
-            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
+            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>().Where(b => !b.destroyed && b.gameObject.activeInHierarchy))
             {
-                if (!behaviour.destroyed && behaviour.gameObject.activeInHierarchy)
-                {
-                    behaviour.Tick();
-                }
+                behaviour.Tick();
             }
-            Input.mouseButtonDown = false;
-            Input.mouseButtonUp = false;
+            Input.mouseButtonDown = Input.mouseButtonUp = false;
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): only the members that the game and its framework call.
+// Stand-in for the Unity engine (not rebuilt).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,20 +20,11 @@ namespace UnityEngine
 
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-        public void SetActive(bool value)
-        {
-            activeSelf = value;
-        }
+        public void SetActive(bool value) => activeSelf = value;
 
-        public Component AddComponent(Type type)
-        {
-            return Attach((Component)Activator.CreateInstance(type));
-        }
+        public Component AddComponent(Type type) => Attach((Component)Activator.CreateInstance(type));
 
-        public T AddComponent<T>() where T : Component
-        {
-            return (T)AddComponent(typeof(T));
-        }
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         // A new Transform (or RectTransform) takes the place of the one the object had.
         internal Component Attach(Component component)
@@ -48,14 +39,8 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>()
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        public T GetComponentInChildren<T>()
-        {
-            return transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).Prepend(GetComponent<T>()).FirstOrDefault(c => c != null);
-        }
+        public T GetComponentInChildren<T>() => transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).Prepend(GetComponent<T>()).FirstOrDefault(c => c != null);
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (not rebuilt): loads the JSON files under Resources/ beside the program.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -10,51 +9,36 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        private static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
-        public static T Load<T>(string path) where T : Object
-        {
-            return (T)Load(path, typeof(T));
-        }
-
-        // An asset is filled field by field as Unity does; a path with no file is a blank placeholder (missing art).
-        // A prefab lists the full type names of its components; a prefab is no part of any scene.
+        // Filled field by field as Unity does; with no file, a blank placeholder (missing art).
+        // A prefab lists the type names of its components and is part of no scene.
         static Object Load(string path, Type type)
         {
-            if (assets.TryGetValue(path, out var asset))
-            {
-                return asset;
-            }
             var file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
             var json = File.Exists(file) ? JsonDocument.Parse(File.ReadAllText(file)).RootElement : default;
-            if (type == typeof(GameObject))
+            if (type != typeof(GameObject))
             {
-                var prefab = new GameObject(Path.GetFileName(path));
-                Engine.objects.Remove(prefab);
-                if (json.ValueKind == JsonValueKind.Object)
-                {
-                    foreach (var component in json.GetProperty("components").EnumerateArray())
-                    {
-                        prefab.AddComponent(typeof(Object).Assembly.GetType(component.GetString(), true));
-                    }
-                }
-                asset = prefab;
-            }
-            else
-            {
-                asset = (Object)Activator.CreateInstance(type);
+                var asset = (Object)Activator.CreateInstance(type);
                 asset.name = Path.GetFileName(path);
-                if (json.ValueKind == JsonValueKind.Object)
+                Fill(asset, json);
+                return asset;
+            }
+            var prefab = new GameObject(Path.GetFileName(path));
+            Engine.objects.Remove(prefab);
+            if (json.ValueKind == JsonValueKind.Object)
+            {
+                foreach (var component in json.GetProperty("components").EnumerateArray())
                 {
-                    Fill(asset, json);
+                    prefab.AddComponent(typeof(Object).Assembly.GetType(component.GetString(), true));
                 }
             }
-            return assets[path] = asset;
+            return prefab;
         }
 
         static void Fill(object target, JsonElement json)
         {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
+            for (var type = target.GetType(); type != null && json.ValueKind == JsonValueKind.Object; type = type.BaseType)
             {
                 foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): the static services that the game calls.
+// Stand-in for the Unity engine (not rebuilt).
 using System;
 using System.Collections.Generic;
 
@@ -14,15 +14,9 @@ namespace UnityEngine
     {
         private static readonly System.Random random = new System.Random();
 
-        public static int Range(int min, int max)
-        {
-            return random.Next(min, max);
-        }
+        public static int Range(int min, int max) => random.Next(min, max);
 
-        public static float Range(float min, float max)
-        {
-            return min + (float)random.NextDouble() * (max - min);
-        }
+        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
     // The start sets where the mouse is and whether its button went down or up in this frame.
@@ -32,38 +26,23 @@ namespace UnityEngine
         public static bool mouseButtonDown;
         public static bool mouseButtonUp;
 
-        public static bool GetMouseButtonDown(int button)
-        {
-            return mouseButtonDown;
-        }
+        public static bool GetMouseButtonDown(int button) => mouseButtonDown;
 
-        public static bool GetMouseButtonUp(int button)
-        {
-            return mouseButtonUp;
-        }
+        public static bool GetMouseButtonUp(int button) => mouseButtonUp;
     }
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            Console.WriteLine(message);
-        }
+        public static void Log(object message) => Console.WriteLine(message);
 
-        public static void LogError(object message)
-        {
-            Console.WriteLine(message);
-        }
+        public static void LogError(object message) => Console.WriteLine(message);
     }
 
     public static class Application
     {
         public static bool isPlaying;
 
-        public static void Quit()
-        {
-            isPlaying = false;
-        }
+        public static void Quit() => isPlaying = false;
     }
 
     public static class SystemInfo
@@ -75,34 +54,16 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
 
-        public static bool HasKey(string key)
-        {
-            return prefs.ContainsKey(key);
-        }
+        public static bool HasKey(string key) => prefs.ContainsKey(key);
 
-        public static int GetInt(string key)
-        {
-            return prefs.TryGetValue(key, out var value) ? (int)value : 0;
-        }
+        public static int GetInt(string key) => prefs.TryGetValue(key, out var value) ? (int)value : 0;
 
-        public static void SetInt(string key, int value)
-        {
-            prefs[key] = value;
-        }
+        public static void SetInt(string key, int value) => prefs[key] = value;
 
-        public static string GetString(string key)
-        {
-            return prefs.TryGetValue(key, out var value) ? (string)value : "";
-        }
+        public static string GetString(string key) => prefs.TryGetValue(key, out var value) ? (string)value : "";
 
-        public static void SetString(string key, string value)
-        {
-            prefs[key] = value;
-        }
+        public static void SetString(string key, string value) => prefs[key] = value;
 
-        public static void DeleteAll()
-        {
-            prefs.Clear();
-        }
+        public static void DeleteAll() => prefs.Clear();
     }
 }

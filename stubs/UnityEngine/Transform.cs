@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): only the members that the game and its framework call.
+// Stand-in for the Unity engine (not rebuilt).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -21,8 +21,8 @@ namespace UnityEngine
             }
         }
 
-        // The stand-in does not turn directions with the rotation.
-        public Vector3 right => Vector3.right;
+        // Directions do not turn with the rotation.
+        public Vector3 right => new Vector3(1, 0, 0);
 
         public Vector3 position
         {
@@ -36,5 +36,11 @@ namespace UnityEngine
             parentTransform = null;
             base.Attach(owner);
         }
+    }
+
+    public class RectTransform : Transform
+    {
+        public Vector2 offsetMax;
+        public Vector2 sizeDelta;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): scene loading, carried out by Engine on the next frame.
+// Stand-in for the Unity engine (not rebuilt): Engine carries out a load on the next frame.
 using System;
 
 namespace UnityEngine.SceneManagement
@@ -7,10 +7,7 @@ namespace UnityEngine.SceneManagement
     {
         public static Action<Scene, LoadSceneMode> sceneLoaded;
 
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            Engine.pendingScene = sceneBuildIndex;
-        }
+        public static void LoadScene(int sceneBuildIndex) => Engine.pendingScene = sceneBuildIndex;
     }
 
     public struct Scene
@@ -20,7 +17,6 @@ namespace UnityEngine.SceneManagement
 
     public enum LoadSceneMode
     {
-        Single,
-        Additive
+        Single
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for Unity's UI (not rebuilt): what the views show, and buttons that call their listeners.
+using System;
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -27,5 +28,19 @@ namespace UnityEngine.UI
     public class Button : Component
     {
         public UnityEvent onClick = new UnityEvent();
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public class UnityEvent
+    {
+        private Action listeners;
+
+        public void AddListener(Action call) => listeners += call;
+
+        public void RemoveAllListeners() => listeners = null;
+
+        public void Invoke() => listeners?.Invoke();
     }
 }
