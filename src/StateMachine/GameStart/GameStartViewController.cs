@@ -387,6 +387,36 @@ namespace GARTADOR.Game.StateMachine.GameStart
             Mute(PlayerPrefs.GetInt("mute") == 1);
         }
 
+        void Update()
+        {
+            if (dictionaryOpen)
+            {
+                State.timeSpentInDictionary += Time.deltaTime;
+                return;
+            }
+            Vector2 worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            if (Input.GetMouseButtonDown(0))
+            {
+                mouseDown = Time.time;
+                mouseDownPosition = worldPos;
+            }
+            // A click is a press and release in about the same place and time; anything else drags the belt.
+            if (!Input.GetMouseButtonUp(0) || angry || animating || endend || Time.time - mouseDown > 0.5f || Vector2.Distance(mouseDownPosition, worldPos) > 0.2f)
+            {
+                return;
+            }
+            if (bubble.OverlapPoint(worldPos))
+            {
+                buble.source.Play();
+                return;
+            }
+            var picked = slots.Select(e => e.Item2).FirstOrDefault(e => e != null && e.collider.OverlapPoint(worldPos));
+            if (picked != null)
+            {
+                MVCBase.EmitEvent(new PickEvent { item = picked.item, visual = picked.gameObject });
+            }
+        }
+
         public GameObject[] muted;
         public GameObject[] unmuted;
         public void Mute(bool on)
