@@ -53,7 +53,7 @@ namespace GARTADOR.Example
                     Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.gameObject.name == argument)?.onClick.Invoke();
                     break;
                 case "type":
-                    Object.FindObjectOfType<InputField>().text = argument;
+                    Object.FindObjectOfType<InputField>()?.text = argument;
                     break;
                 case "show":
                     Object.FindObjectsOfType<GameObject>().ToList().ForEach(Show);

@@ -1,7 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using GARTADOR.Example;
+using GARTADOR.Game.StateMachine.GameStart;
+using GARTADOR.Game.Visual;
 using Xunit;
+using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -22,11 +26,20 @@ namespace GARTADOR.Tests
 
         public static string Run(params string[] commands)
         {
-            foreach (var command in commands)
-            {
-                Program.Run(command);
-            }
+            commands.ToList().ForEach(Program.Run);
             return output.ToString();
         }
+
+        public static GameStartViewController StartRound()
+        {
+            Play("wait 1", "press Start", "wait 0.1");
+            return Object.FindObjectOfType<GameStartViewController>();
+        }
+
+        public static Item[] Items() => Object.FindObjectsOfType<Item>();
+
+        public static void Click(Item item) => Run(FormattableString.Invariant($"click {item.transform.position.x} {item.transform.position.y}"));
+
+        public static Item Asked(GameStartViewController view) => Items().First(i => i.item == view.State.currentItem);
     }
 }

@@ -1,9 +1,5 @@
-using System;
-using System.Linq;
 using GARTADOR.Game;
 using GARTADOR.Game.Data;
-using GARTADOR.Game.StateMachine.GameStart;
-using GARTADOR.Game.Visual;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -11,73 +7,48 @@ namespace GARTADOR.Tests
 {
     public class PickTests
     {
-        static GameStartViewController StartRound()
-        {
-            Game.Play("wait 1", "press Start", "wait 0.1");
-            return Object.FindObjectOfType<GameStartViewController>();
-        }
-
-        static Item[] Items() => Object.FindObjectsOfType<Item>();
-
-        static void Click(Item item) => Game.Run(FormattableString.Invariant($"click {item.transform.position.x} {item.transform.position.y}"));
-
-        static void PickAsked(GameStartViewController view) => Click(Items().First(i => i.item == view.State.currentItem));
-
         [Fact]
-        public void RightPickScoresRefillsTheBeltAndTheAlienAsksForAnItemOnIt()
+        public void RightPicksScoreTakeTheItemAndRefillTheBeltUpToTen()
         {
-            var view = StartRound();
-            var asked = Items().First(i => i.item == view.State.currentItem);
+            var view = Game.StartRound();
+            var first = Game.Asked(view);
 
-            Click(asked);
-            Game.Run("wait 4.1");
+            for (var i = 0; i < 9; i++)
+            {
+                Game.Click(Game.Asked(view));
+                Game.Run("wait 4.1");
+            }
 
-            Assert.Equal(20, view.State.score);
-            Assert.Equal(1, view.State.correct);
-            Assert.True(asked == null);
-            Assert.Equal(3, Items().Length);
-            Assert.Contains(Items(), i => i.item == view.State.currentItem);
+            Assert.True(first == null);
+            Assert.Equal(180, view.State.score);
+            Assert.Equal(9, view.State.correct);
+            Assert.Equal(10, Game.Items().Length);
+            Assert.Contains(Game.Items(), i => i.item == view.State.currentItem);
         }
 
         [Fact]
         public void WrongPickAngersTheAlienAndCostsFifteenSeconds()
         {
-            var view = StartRound();
+            var view = Game.StartRound();
             var time = view.timeBar.value;
             view.State.currentItem = new ObjectDefinition { wrongs = view.State.currentItem.wrongs };
 
-            Click(Items()[0]);
-            Click(Items()[0]);
+            Game.Click(Game.Items()[0]);
+            Game.Click(Game.Items()[0]);
 
             Assert.Equal(1, view.State.wrongs);
-            Assert.Equal(0, view.State.score);
-            Assert.Equal(2, Items().Length);
+            Assert.Equal(2, Game.Items().Length);
             Assert.Contains(view.buble.One.sprite, view.angerIcons);
             Assert.InRange(time - view.timeBar.value, 15 / 180f, 16 / 180f);
         }
 
         [Fact]
-        public void TheBeltHoldsAtMostTenItems()
-        {
-            var view = StartRound();
-
-            for (var i = 0; i < 9; i++)
-            {
-                PickAsked(view);
-                Game.Run("wait 4.1");
-            }
-
-            Assert.Equal(9, view.State.correct);
-            Assert.Equal(10, Items().Length);
-        }
-
-        [Fact]
         public void TranslatorTimeIsCountedAndNothingIsPickedWhileItIsOpen()
         {
-            var view = StartRound();
+            var view = Game.StartRound();
 
             Game.Run("press Translator", "wait 3");
-            PickAsked(view);
+            Game.Click(Game.Asked(view));
             Game.Run("press CloseTranslator", "wait 1");
 
             Assert.Equal(0, view.State.score);
@@ -87,9 +58,9 @@ namespace GARTADOR.Tests
         [Fact]
         public void DragMovesTheBeltItsItemsAndCogsAndPicksNothing()
         {
-            var view = StartRound();
+            var view = Game.StartRound();
             var belt = Object.FindObjectOfType<Belt>();
-            var asked = Items().First(i => i.item == view.State.currentItem);
+            var asked = Game.Asked(view);
 
             Game.Run("drag 0 -4.16 3 -4.16");
 

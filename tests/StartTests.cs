@@ -4,7 +4,6 @@ using System.Reflection;
 using GARTADOR.Game.StateMachine.GameStart;
 using GARTADOR.Game.StateMachine.Home;
 using GARTADOR.Game.StateMachine.Home.Events;
-using GARTADOR.Game.Visual;
 using GG.Framework.MVC;
 using UnityEngine;
 using Xunit;
@@ -27,24 +26,22 @@ namespace GARTADOR.Tests
         [Fact]
         public void StartOpensARoundAskingForTheFirstObject()
         {
-            Game.Play("wait 1", "press Start", "wait 0.1");
-            var view = Object.FindObjectOfType<GameStartViewController>();
+            var view = Game.StartRound();
             var first = view.State.currentItem;
 
             Assert.Equal("cup", first.Key);
             Assert.NotNull(view.alien.gameObject.GetComponentInChildren<Animator>());
             Assert.Equal(first.Categories.Select(c => c.Asset.Icon), new[] { view.buble.One.sprite, view.buble.Two.sprite, view.buble.Tree.sprite });
             Assert.Equal(first.Sound, view.buble.source.clip);
-            Assert.Equal(2, Object.FindObjectsOfType<Item>().Length);
-            Assert.Contains(Object.FindObjectsOfType<Item>(), i => i.item == first);
+            Assert.Equal(2, Game.Items().Length);
+            Assert.Contains(Game.Items(), i => i.item == first);
             Assert.True(view.timeBar.value > 0.99f);
         }
 
         [Fact]
         public void ViewIsInitializedOnceAndStateListenersAreDroppedOnLeaving()
         {
-            Game.Play("wait 1", "press Start", "wait 0.1");
-            var view = Object.FindObjectOfType<GameStartViewController>();
+            var view = Game.StartRound();
 
             MVCBase.EmitEvent(new GoToGameEvent());
             Game.Run("wait 0.1");

@@ -19,7 +19,7 @@ namespace PlayFab
         {
             if (string.IsNullOrEmpty(request.AndroidDeviceId))
             {
-                errorCallback(new PlayFabError { ErrorMessage = "Invalid input parameters: AndroidDeviceId is required" });
+                errorCallback(new PlayFabError { ErrorMessage = "AndroidDeviceId is required" });
                 return;
             }
             if (!accounts.TryGetValue(request.AndroidDeviceId, out current))
@@ -65,7 +65,7 @@ namespace PlayFab
         {
             if (current == null)
             {
-                errorCallback(new PlayFabError { ErrorMessage = "Must be logged in to call this method" });
+                errorCallback(new PlayFabError { ErrorMessage = "Not logged in" });
             }
             return current != null;
         }
