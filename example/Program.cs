@@ -1,5 +1,4 @@
-// The start: does the engine's part and no more. It builds the three scenes as the Unity scenes hold them,
-// loads scene 0 and runs frames, reading one command a line from standard input (see README.md).
+// The start: builds the three scenes as the Unity scenes hold them and runs frames on commands (README.md).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -84,8 +83,7 @@ namespace GARTADOR.Example
                 text == null ? "" : $"\"{text}\"",
                 o.GetComponent<Slider>() is Slider slider ? $"value {slider.value:0.###}" : "",
                 o.GetComponent<SpriteRenderer>()?.sprite is Sprite sprite ? "sprite " + sprite.name : "",
-                o.GetComponent<Image>() is Image image ? "colour " + image.color : "",
-                o.transform.rotation.eulerAngles.z != 0 ? $"rotation {o.transform.rotation.eulerAngles.z:0.##}" : "" }.Where(s => s != "")));
+                o.GetComponent<Image>() is Image image ? "colour " + image.color : "" }.Where(s => s != "")));
         }
 
         static T Add<T>(string name, Transform parent = null, float x = 0, float y = 0, bool active = true) where T : Component

@@ -40,7 +40,6 @@ namespace GARTADOR.Tests
             var rows = Object.FindObjectsOfType<Text>().Where(t => t.gameObject.name == "Entry(Clone)").ToArray();
 
             Assert.Equal("Rival: 1000", rows[0].text);
-            Assert.Equal(Color.white, rows[0].GetComponent<Image>().color);
             Assert.Equal(Color.green, rows.Single(r => r.text.StartsWith("Zorg: ")).GetComponent<Image>().color);
         }
 

@@ -47,7 +47,6 @@ namespace PlayFab
             }
         }
 
-        // The players who posted the statistic, best first, from StartPosition for MaxResultsCount.
         public static void GetLeaderboard(GetLeaderboardRequest request, Action<GetLeaderboardResult> resultCallback, Action<PlayFabError> errorCallback)
         {
             if (LoggedIn(errorCallback))

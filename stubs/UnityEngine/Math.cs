@@ -51,7 +51,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
     }
 
-    // Kept as its angles.
     public struct Quaternion
     {
         public Vector3 eulerAngles;
