@@ -12,12 +12,13 @@ namespace UnityEngine
         public static Camera main => FindObjectOfType<Camera>();
 
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
+
+        internal bool Sees(Vector3 p) => Math.Abs(p.x - transform.position.x) <= orthographicSize * aspect && Math.Abs(p.y - transform.position.y) <= orthographicSize;
     }
 
     public class Renderer : Component
     {
-        public bool isVisible => Math.Abs(transform.position.x - Camera.main.transform.position.x) <= Camera.main.orthographicSize * Camera.main.aspect
-            && Math.Abs(transform.position.y - Camera.main.transform.position.y) <= Camera.main.orthographicSize;
+        public bool isVisible => Camera.main.Sees(transform.position);
     }
 
     public class SpriteRenderer : Renderer
