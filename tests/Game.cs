@@ -11,7 +11,7 @@ using Object = UnityEngine.Object;
 
 namespace GARTADOR.Tests
 {
-    // Runs the game as the README says, through the example's scenes and commands, and returns all it printed.
+    // Runs the game through the example's scenes and commands; returns what it printed.
     public static class Game
     {
         private static readonly StringWriter output = new StringWriter();

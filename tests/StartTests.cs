@@ -34,6 +34,7 @@ namespace GARTADOR.Tests
 
             Assert.Contains("AndroidDeviceId is required", output);
             Assert.DoesNotContain("Home In", output);
+            Assert.Contains("Home In", Game.Run("wait 5"));
         }
 
         [Fact]

@@ -3,17 +3,14 @@ using System;
 
 namespace UnityEngine
 {
-    // Maps screen to world one to one; sees orthographicSize up and down, times aspect sideways.
+    // Maps screen to world one to one; sees a 16:9 view 10 units high.
     public class Camera : Component
     {
-        public float orthographicSize = 5;
-        public float aspect = 16f / 9f;
-
         public static Camera main => FindObjectOfType<Camera>();
 
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
 
-        internal bool Sees(Vector3 p) => Math.Abs(p.x - transform.position.x) <= orthographicSize * aspect && Math.Abs(p.y - transform.position.y) <= orthographicSize;
+        internal bool Sees(Vector3 p) => Math.Abs(p.x - transform.position.x) <= 80f / 9 && Math.Abs(p.y - transform.position.y) <= 5;
     }
 
     public class Renderer : Component

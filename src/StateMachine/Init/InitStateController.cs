@@ -1,3 +1,4 @@
+using System.Collections;
 using GG.Framework.Core.Diagnostics;
 using UnityEngine.SceneManagement;
 using PlayFab;
@@ -30,6 +31,13 @@ namespace GARTADOR.Game.StateMachine.Init
         private void OnLoginError(PlayFabError obj)
         {
             Logger.Log(obj.ErrorMessage);   
+            View.StartCoroutine(Retry());
+        }
+
+        private IEnumerator Retry()
+        {
+            yield return new WaitForSeconds(5);
+            OnIn();
         }
 
         private void OnLoginSuccess(LoginResult obj)
