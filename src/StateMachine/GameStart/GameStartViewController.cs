@@ -111,19 +111,19 @@ namespace GARTADOR.Game.StateMachine.GameStart
             tmp.Item2.item = item;
             tmp.Item2.collider = obj.GetComponentInChildren<BoxCollider2D>();
             slots[idx] = tmp;
-            StartCoroutine(Create(beam));
+            StartCoroutine(RemoveBeam(beam));
         }
 
         private GameObject last;
         bool angry;
 
-        bool endend;
+        bool ended;
 
         private bool animating;
 
         public void EndGame()
         {
-            endend = true;
+            ended = true;
             StartCoroutine(EndAnimation());
         }
 
@@ -325,7 +325,7 @@ namespace GARTADOR.Game.StateMachine.GameStart
             Destroy(item);
         }
 
-        IEnumerator Create(GameObject beam)
+        IEnumerator RemoveBeam(GameObject beam)
         {
             yield return new WaitForSeconds(2);
             Destroy(beam);
@@ -381,7 +381,7 @@ namespace GARTADOR.Game.StateMachine.GameStart
         protected override void OnIn()
         {
             angry = false;
-            endend = false;
+            ended = false;
             dictionaryOpen = false;
             animating = false;
             Mute(PlayerPrefs.GetInt("mute") == 1);
@@ -401,7 +401,7 @@ namespace GARTADOR.Game.StateMachine.GameStart
                 mouseDownPosition = worldPos;
             }
             // A click is a press and release in about the same place and time; anything else drags the belt.
-            if (!Input.GetMouseButtonUp(0) || angry || animating || endend || Time.time - mouseDown > 0.5f || Vector2.Distance(mouseDownPosition, worldPos) > 0.2f)
+            if (!Input.GetMouseButtonUp(0) || angry || animating || ended || Time.time - mouseDown > 0.5f || Vector2.Distance(mouseDownPosition, worldPos) > 0.2f)
             {
                 return;
             }
